@@ -158,7 +158,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
 
             // データ送信
-            result = (FTDI.FT_STATUS)hFTDI.LSI_Write(Buffer, index);
+            result = hFTDI.LSI_Write(Buffer, index);
             if (result == FTDI.FT_STATUS.FT_OK)
             {
                 // データリード
@@ -217,7 +217,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
 
             // データ送信
-            result = (FTDI.FT_STATUS)hFTDI.LSI_Write(Buffer, index);
+            result = hFTDI.LSI_Write(Buffer, index);
             if (result == FTDI.FT_STATUS.FT_OK)
             {
                 // データリード
@@ -279,7 +279,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
 
             // データ送信
-            result = (FTDI.FT_STATUS)hFTDI.LSI_Write(Buffer, index);
+            result = hFTDI.LSI_Write(Buffer, index);
             if (result == FTDI.FT_STATUS.FT_OK)
             {
                 // データリード
@@ -296,7 +296,7 @@ namespace MNET_STK_AXIS_Sample
         // デバイス属性情報を読み込みます
         public FTDI.FT_STATUS MNETCenterComdReadDevAttribute(Int16 devNo)
         {
-            FTDI.FT_STATUS result = (FTDI.FT_STATUS)FTDI.FT_STATUS.FT_OK; // 戻り値
+            FTDI.FT_STATUS result = FTDI.FT_STATUS.FT_OK; // 戻り値
             Byte[] Buffer = new Byte[1024];              // ドライバI/F用のメモリ確保
             int index = 0;                               // データ格納位置
 
@@ -396,7 +396,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
 
             // データ送信
-            result = (FTDI.FT_STATUS)hFTDI.LSI_Write(Buffer, index);
+            result = hFTDI.LSI_Write(Buffer, index);
             return result;
         }
 
@@ -446,7 +446,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
 
             // データ送信
-            result = (FTDI.FT_STATUS)hFTDI.LSI_Write(Buffer, index);
+            result = hFTDI.LSI_Write(Buffer, index);
 
             return result;
         }
@@ -498,7 +498,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
 
             // データ送信
-            result = (FTDI.FT_STATUS)hFTDI.LSI_Write(Buffer, index);
+            result = hFTDI.LSI_Write(Buffer, index);
             return result;
         }
 
@@ -556,7 +556,7 @@ namespace MNET_STK_AXIS_Sample
 
 
             // データ送信
-            result = (FTDI.FT_STATUS)hFTDI.LSI_Write(Buffer, index);
+            result = hFTDI.LSI_Write(Buffer, index);
 
             return result;
         }
@@ -587,7 +587,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
 
             // データ送信
-            result = (FTDI.FT_STATUS)hFTDI.LSI_Write(Buffer, index);
+            result = hFTDI.LSI_Write(Buffer, index);
 
             return result;
         }
@@ -618,7 +618,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
 
             // データ送信
-            result = (FTDI.FT_STATUS)hFTDI.LSI_Write(Buffer, index);
+            result = hFTDI.LSI_Write(Buffer, index);
             return result;
         }
 
@@ -648,7 +648,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
 
             // データ送信
-            result = (FTDI.FT_STATUS)hFTDI.LSI_Write(Buffer, index);
+            result = hFTDI.LSI_Write(Buffer, index);
             return result;
         }
 
@@ -678,7 +678,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
 
             // データ送信
-            result = (FTDI.FT_STATUS)hFTDI.LSI_Write(Buffer, index);
+            result = hFTDI.LSI_Write(Buffer, index);
             return result;
 
         }
@@ -708,7 +708,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
 
             // データ送信
-            result = (FTDI.FT_STATUS)hFTDI.LSI_Write(Buffer, index);
+            result = hFTDI.LSI_Write(Buffer, index);
             return result;
 
         }
@@ -739,7 +739,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
 
             // データ送信
-            result = (FTDI.FT_STATUS)hFTDI.LSI_Write(Buffer, index);
+            result = hFTDI.LSI_Write(Buffer, index);
             return result;
         }
 
@@ -769,7 +769,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
 
             // データ送信
-            result = (FTDI.FT_STATUS)hFTDI.LSI_Write(Buffer, index);
+            result = hFTDI.LSI_Write(Buffer, index);
             return result;
         }
 
@@ -799,7 +799,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
 
             // データ送信
-            result = (FTDI.FT_STATUS)hFTDI.LSI_Write(Buffer, index);
+            result = hFTDI.LSI_Write(Buffer, index);
             return result;
         }
 
@@ -828,7 +828,7 @@ namespace MNET_STK_AXIS_Sample
             Buffer[index] = (byte)h_data;
             index++;
             // データ送信
-            result = (FTDI.FT_STATUS)hFTDI.LSI_Write(Buffer, index);
+            result = hFTDI.LSI_Write(Buffer, index);
             return result;
         }
 
@@ -854,13 +854,13 @@ namespace MNET_STK_AXIS_Sample
             Buffer[index] = 0x07;
             index++;
             // データ送信
-            result = (FTDI.FT_STATUS)hFTDI.LSI_Write(Buffer, index);
+            result = hFTDI.LSI_Write(Buffer, index);
             if (result != FTDI.FT_STATUS.FT_OK)
             {
                 return result;
             }
             // リード
-            result = (FTDI.FT_STATUS)hFTDI.LSI_Read(ref Buffer, ref readcount);
+            result = hFTDI.LSI_Read(ref Buffer, ref readcount);
             if (result != FTDI.FT_STATUS.FT_OK)
             {
                 return result;
@@ -914,7 +914,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
 
             // データ送信
-            result = (FTDI.FT_STATUS)hFTDI.LSI_Write(Buffer, index);
+            result = hFTDI.LSI_Write(Buffer, index);
             return result;
         }
 
@@ -967,13 +967,13 @@ namespace MNET_STK_AXIS_Sample
             index++;
 
             // データ送信
-            result = (FTDI.FT_STATUS)hFTDI.LSI_Write(Buffer, index);
+            result = hFTDI.LSI_Write(Buffer, index);
             if (result != FTDI.FT_STATUS.FT_OK)
             {
                 return result;
             }
             // リード
-            result = (FTDI.FT_STATUS)hFTDI.LSI_Read(ref Buffer, ref readcount);
+            result = hFTDI.LSI_Read(ref Buffer, ref readcount);
             if (result != FTDI.FT_STATUS.FT_OK)
             {
                 return result;
@@ -1060,7 +1060,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
 
             // データ送信
-            result = (FTDI.FT_STATUS)hFTDI.LSI_Write(Buffer, index);
+            result = hFTDI.LSI_Write(Buffer, index);
             return result;
         }
 
@@ -1292,7 +1292,7 @@ namespace MNET_STK_AXIS_Sample
             Buffer[index] = 0x40;            // 00000001をLCSIに書き込み
             index++;
             // データ送信
-            result = (FTDI.FT_STATUS)hFTDI.LSI_Write(Buffer, index);
+            result = hFTDI.LSI_Write(Buffer, index);
             return result;
         }
 
@@ -1340,7 +1340,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
 
             // データ送信
-            result = (FTDI.FT_STATUS)hFTDI.LSI_Write(Buffer, index);
+            result = hFTDI.LSI_Write(Buffer, index);
             return result;
         }
 
@@ -1451,7 +1451,7 @@ namespace MNET_STK_AXIS_Sample
 
             if (index > 0)
             {
-                result = (FTDI.FT_STATUS)hFTDI.LSI_Write(PileUpBuffer, index);
+                result = hFTDI.LSI_Write(PileUpBuffer, index);
             }
             return result;
         }
