@@ -49,7 +49,7 @@ namespace MNET_STK_AXIS_Sample
 		        result = hFTDI.LSI_Read(ref Buffer, ref readcount);
 	        }
 	
-	        sts = (uint)(Buffer[2] * 256) + (uint)(Buffer[0]);                // デバイスステータス
+	        sts = (uint)(Buffer[2] * 256) + Buffer[0];                // デバイスステータス
 	        intsts = (uint)(Buffer[6] * 256) + (uint)(Buffer[4]);             // H/Wステータス
 	
 	        return result;
@@ -78,7 +78,7 @@ namespace MNET_STK_AXIS_Sample
                 result = hFTDI.LSI_Read(ref Buffer, ref readcount);
             }
             // デバイス番号のポートを指定した引数に格納
-            inf[(int)device_no] = Buffer[0];
+            inf[device_no] = Buffer[0];
             return result;
         }
         //--毎回デバイスの初期化情報(64バイト)を読み込むのは負荷がかかりすぎるので、起動時に1回取得します--//
@@ -114,7 +114,7 @@ namespace MNET_STK_AXIS_Sample
             for (int i = 0; i < 64; i++)
             {
                 // デバイス番号のポートを指定した引数に格納
-                inf[i] = (byte)Buffer[i * 2];
+                inf[i] = Buffer[i * 2];
             }
             return result;
 
@@ -133,7 +133,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
             Buffer[index] = 0x01;
             index++;
-            Buffer[index] = (byte)(device_no);          // portAのアドレス
+            Buffer[index] = device_no;          // portAのアドレス
             index++;
 
             Buffer[index] = 0x91;
@@ -371,7 +371,7 @@ namespace MNET_STK_AXIS_Sample
                 return result;
             }
 
-            Attrdata[select_no] = (uint)((uint)Buffer[6] * 16777216) + (uint)((uint)Buffer[4] * 65536) + (uint)((uint)Buffer[2] * 256) + (uint)(Buffer[0]);  // 属性情報
+            Attrdata[select_no] = (uint)Buffer[6] * 16777216 + (uint)Buffer[4] * 65536 + (uint)Buffer[2] * 256 + Buffer[0];  // 属性情報
             return result;
         }
         //***************** 書き込み系 *******************
@@ -392,7 +392,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
             Buffer[index] = (byte)(0x78 + devNo);
             index++;
-            Buffer[index] = (byte)data;
+            Buffer[index] = data;
             index++;
 
             // データ送信
@@ -413,7 +413,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
             Buffer[index] = 0x01;
             index++;
-            Buffer[index] = (byte)device_no;
+            Buffer[index] = device_no;
             index++;
             Buffer[index] = port0;
             index++;
@@ -467,7 +467,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
             Buffer[index] = 0x04;
             index++;
-            Buffer[index] = (byte)dataA;          // dataAの書き込み
+            Buffer[index] = dataA;          // dataAの書き込み
             index++;
 
             Buffer[index] = 0x93;
@@ -476,7 +476,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
             Buffer[index] = 0x05;
             index++;
-            Buffer[index] = (byte)dataB;                // dataBの書き込み
+            Buffer[index] = dataB;                // dataBの書き込み
             index++;
 
             Buffer[index] = 0x93;
@@ -517,7 +517,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
             Buffer[index] = 0x04;
             index++;
-            Buffer[index] = (byte)portA;                // Port Aのデータをデバイスに書き込む
+            Buffer[index] = portA;                // Port Aのデータをデバイスに書き込む
             index++;
 
             Buffer[index] = 0x93;
@@ -526,7 +526,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
             Buffer[index] = 0x05;
             index++;
-            Buffer[index] = (byte)portB;                // Port Bのデータをデバイスに書き込む
+            Buffer[index] = portB;                // Port Bのデータをデバイスに書き込む
             index++;
 
             Buffer[index] = 0x93;
@@ -817,7 +817,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
             Buffer[index] = 0x06;
             index++;
-            Buffer[index] = (byte)l_data;
+            Buffer[index] = l_data;
             index++;
             Buffer[index] = 0x93;
             index++;
@@ -825,7 +825,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
             Buffer[index] = 0x07;
             index++;
-            Buffer[index] = (byte)h_data;
+            Buffer[index] = h_data;
             index++;
             // データ送信
             result = hFTDI.LSI_Write(Buffer, index);
@@ -979,7 +979,7 @@ namespace MNET_STK_AXIS_Sample
                 return result;
             }
 
-            rdata = (int)(Buffer[2] * 256) + (int)(Buffer[0]);             // アドレス
+            rdata = Buffer[2] * 256 + Buffer[0];             // アドレス
             if (rdata != rcom)
             {
                 return result;
@@ -1180,13 +1180,13 @@ namespace MNET_STK_AXIS_Sample
                 {
                     if (AllF == 1)
                     {
-                        rdata = (int)(Buffer[(index + 1) * 2] * 256) + (int)(Buffer[(index + 0) * 2]);      // アドレス
+                        rdata = Buffer[(index + 1) * 2] * 256 + Buffer[(index + 0) * 2];      // アドレス
                         if (rdata != RegR[i])
                         {
                             break;
                         }
                         read_offset = (index + 5) * 2;
-                        RegV_X[i] = (uint)(Buffer[read_offset] * 16777216) + (uint)(Buffer[read_offset - 2] * 65536) + (uint)(Buffer[read_offset - 4] * 256) + (uint)(Buffer[read_offset - 6]);
+                        RegV_X[i] = (uint)(Buffer[read_offset] * 16777216) + (uint)(Buffer[read_offset - 2] * 65536) + (uint)(Buffer[read_offset - 4] * 256) + Buffer[read_offset - 6];
 
                         index = index + 6;      // 次のアドレスから
                     }
@@ -1194,13 +1194,13 @@ namespace MNET_STK_AXIS_Sample
                     {
                         if (ReadF[i] == 1)
                         {
-                            rdata = (int)(Buffer[(index + 1) * 2] * 256) + (int)(Buffer[(index + 0) * 2]);      // アドレス
+                            rdata = Buffer[(index + 1) * 2] * 256 + Buffer[(index + 0) * 2];      // アドレス
                             if (rdata != RegR[i])
                             {
                                 break;
                             }
                             read_offset = (index + 5) * 2;
-                            RegV_X[i] = (uint)(Buffer[read_offset] * 16777216) + (uint)(Buffer[read_offset - 2] * 65536) + (uint)(Buffer[read_offset - 4] * 256) + (uint)(Buffer[read_offset - 6]);
+                            RegV_X[i] = (uint)(Buffer[read_offset] * 16777216) + (uint)(Buffer[read_offset - 2] * 65536) + (uint)(Buffer[read_offset - 4] * 256) + Buffer[read_offset - 6];
                             index = index + 6;      // 次のアドレスから
                         }
                     }
@@ -1312,7 +1312,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
             Buffer[index] = 0x06;
             index++;
-            Buffer[index] = (byte)comm;
+            Buffer[index] = comm;
             index++;
             Buffer[index] = 0x93;
             index++;
@@ -1356,7 +1356,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
             PileUpBuffer[index] = 0x06;
             index++;
-            PileUpBuffer[index] = (byte)comm;
+            PileUpBuffer[index] = comm;
             index++;
 
             PileUpBuffer[index] = 0x93;
@@ -1416,7 +1416,7 @@ namespace MNET_STK_AXIS_Sample
             index++;
             PileUpBuffer[index] = 0x06;
             index++;
-            PileUpBuffer[index] = (byte)comm;
+            PileUpBuffer[index] = comm;
             index++;
             PileUpBuffer[index] = 0x93;
             index++;
