@@ -383,7 +383,6 @@ namespace MNET_STK_AXIS_Sample
             FTDI.FT_STATUS result = FTDI.FT_STATUS.FT_OK; // 戻り値
             Byte[] Buffer = new Byte[1024];              // ドライバI/F用のメモリ確保
             int index = 0;                               // データ格納位置
-            byte device_no = (byte)devNo;
 
             // 送信コマンド作成         
             Buffer[index] = 0x93;
